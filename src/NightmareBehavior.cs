@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class NightmareBehavior : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+		EventManager.StartListening("makeDay", kill);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnTriggerEnter(Collider col) {
+		if (col.tag == "Orb") {
+			die ();
+		}
+		if (col.tag == "Player") {
+			Destroy(this.gameObject);
+		}
+	}
+
+	void kill () {
+		Destroy(this.gameObject);
+	}
+
+	void die () {
+		EventManager.TriggerEvent("upCounter");
+		Destroy(this.gameObject);
+	}
+}
