@@ -127,6 +127,7 @@ public class EnergyBars : MonoBehaviour
         }
 
         EventManager.TriggerEvent("setNightMusic");
+        EventManager.TriggerEvent("transformSound");
         EventManager.TriggerEvent("makeHealthy");
 
     }

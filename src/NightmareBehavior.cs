@@ -18,6 +18,7 @@ public class NightmareBehavior : MonoBehaviour {
 			die ();
 		}
 		if (col.tag == "Player") {
+			EventManager.TriggerEvent("hitEnergy");
 			Destroy(this.gameObject);
 		}
 	}

@@ -9,6 +9,7 @@ public class WakeUp : MonoBehaviour {
 			// Broadcasts to every listener of "makeDay", such as the lamp, before marking this
 			// spot done.
 			EventManager.TriggerEvent ("makeDay");
+			EventManager.TriggerEvent ("setDayMusic");
 			done = true;
 		}
 	}
