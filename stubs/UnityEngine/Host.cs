@@ -32,6 +32,9 @@ namespace StandIn
 		public static IReadOnlyList<GameObject> Scene => scene;
 		static float time => frames * Time.deltaTime;
 
+		// The components of the scene's active objects.
+		internal static IEnumerable<Component> Live() => scene.Where(g => g.activeSelf).SelectMany(g => g.components);
+
 		// Ends the current scene and starts an empty one.
 		public static void Reset()
 		{
@@ -73,7 +76,7 @@ namespace StandIn
 					Send(behaviour, "Start");
 				}
 			Each("FixedUpdate");
-			foreach (var body in scene.Where(g => g.activeSelf).Select(g => g.GetComponent<Rigidbody>()).Where(b => b != null).ToList())
+			foreach (var body in Live().OfType<Rigidbody>().ToList())
 				body.Step(Time.deltaTime);
 			Triggers();
 			Each("Update");
@@ -131,7 +134,7 @@ namespace StandIn
 		}
 
 		static List<MonoBehaviour> Behaviours() =>
-			scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+			Live().OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 
 		static void Each(string message)
 		{
@@ -144,7 +147,7 @@ namespace StandIn
 		// behaviour of both objects.
 		static void Triggers()
 		{
-			var boxes = scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<BoxCollider>().Where(c => c.enabled).ToList();
+			var boxes = Live().OfType<BoxCollider>().Where(c => c.enabled).ToList();
 			var live = boxes.ToHashSet();
 			var touching = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++)

@@ -32,8 +32,7 @@ namespace UnityEngine
 		// Takes effect at the end of the frame; a second Destroy does nothing.
 		public static void Destroy(Object obj) => Host.Destroy(obj as GameObject);
 
-		public static T FindObjectOfType<T>() where T : Object =>
-			Host.scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+		public static T FindObjectOfType<T>() where T : Object => Host.Live().OfType<T>().FirstOrDefault();
 	}
 
 	public class GameObject : Object
