@@ -22,10 +22,16 @@ public class EventManager : MonoBehaviour {
 		instance.eventDictionary[eventName] = thisEvent + listener;
 	}
 
+	public static void StopListening (string eventName, UnityAction listener) {
+		UnityAction thisEvent;
+		if (instance.eventDictionary.TryGetValue(eventName, out thisEvent))
+			instance.eventDictionary[eventName] = thisEvent - listener;
+	}
+
 	// runs every listener of the name; a name nobody listens to does nothing
 	public static void TriggerEvent (string eventName) {
 		UnityAction thisEvent;
-		if (instance.eventDictionary.TryGetValue(eventName, out thisEvent))
+		if (instance.eventDictionary.TryGetValue(eventName, out thisEvent) && thisEvent != null)
 			thisEvent();
 	}
 }

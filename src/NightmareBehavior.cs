@@ -23,6 +23,11 @@ public class NightmareBehavior : MonoBehaviour {
 		}
 	}
 
+	// a destroyed creature no longer answers the day
+	void OnDestroy () {
+		EventManager.StopListening("makeDay", kill);
+	}
+
 	void kill () {
 		Destroy(this.gameObject);
 	}

@@ -70,6 +70,8 @@ public class NightTests
 	public void The_wake_up_spot_brings_the_day_once_energy_is_low()
 	{
 		Play.Until(1, null);
+		// a creature defeated before the day comes must not stop the day coming
+		Play.Do("aim", "press space", "wait 2");
 		Play.Drain();
 		Assert.Equal("Go back to bed to wake up.", Play.Dialogue);
 		Play.Do("go wake_up");

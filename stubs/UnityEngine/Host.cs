@@ -86,6 +86,8 @@ namespace StandIn
 			Each("LateUpdate");
 			foreach (var obj in dying)
 			{
+				foreach (var behaviour in obj.components.OfType<MonoBehaviour>().ToList())
+					Send(behaviour, "OnDestroy");
 				obj.gone = true;
 				scene.Remove(obj);
 			}
@@ -121,6 +123,8 @@ namespace StandIn
 		}
 
 		internal static void StopCoroutine(IEnumerator steps) => routines.RemoveAll(r => r.steps == steps);
+
+		internal static void StopAllCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
 		static void Advance(Routine routine)
 		{

@@ -22,6 +22,11 @@ namespace UnityEngine
 		public static void Log(object message) => Host.Log("log: " + message);
 	}
 
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
+	}
+
 	[AttributeUsage(AttributeTargets.Field)]
 	public class SerializeField : Attribute
 	{

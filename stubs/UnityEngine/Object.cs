@@ -65,11 +65,17 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		public GameObject gameObject { get; internal set; }
+		GameObject owner;
+		// As in Unity, a destroyed component's object can no longer be reached.
+		public GameObject gameObject
+		{
+			get => owner.gone ? throw new MissingReferenceException(GetType().Name + " has been destroyed") : owner;
+			internal set => owner = value;
+		}
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		internal bool started;
-		internal override bool destroyed => gameObject.gone;
+		internal override bool destroyed => owner.gone;
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
@@ -92,6 +98,8 @@ namespace UnityEngine
 		public void StartCoroutine(IEnumerator routine) => Host.StartCoroutine(this, routine);
 
 		public void StopCoroutine(IEnumerator routine) => Host.StopCoroutine(routine);
+
+		public void StopAllCoroutines() => Host.StopAllCoroutines(this);
 	}
 
 	public enum Space { World, Self }
