@@ -11,9 +11,8 @@ public class CameraFocus : MonoBehaviour {
 		offset = transform.position - player.transform.position;
 	}
 	
-	// Update is called once per frame
-	void Update () {
-		// In Update, the player may not have moved yet this frame.
+	// LateUpdate runs after all Update calls, so the camera reads the player's final position
+	void LateUpdate () {
 		transform.position = player.transform.position + offset;
 	}
 }

@@ -16,7 +16,7 @@ public class DressWarm : MonoBehaviour {
 	
 	// while inside, press a key to get dressed
 	void OnTriggerStay (Collider hit) {
-		if (hit.tag == "Player") {
+		if (hit.tag == "Player" && !dressed) {
 			if (Input.GetKeyDown("a"))
 			{
 				LunchDialogue.text = "A light jacket is not warm enough at this temperature! Energy decreased!";
@@ -24,7 +24,7 @@ public class DressWarm : MonoBehaviour {
 				Debug.Log("pressed A");
 				dressed = true;
 			}
-			if (Input.GetKeyDown("b"))
+			else if (Input.GetKeyDown("b"))
 			{
 				LunchDialogue.text = "You dressed very warmly for the cold weather with a coat, hat, and gloves! Energy increased!";
 				EventManager.TriggerEvent("upEnergy");
@@ -44,8 +44,8 @@ public class DressWarm : MonoBehaviour {
 			}
 			else
 				LunchDialogue.text = "";
+			done = true;
 		}
-		done = true;
 	}
 
 	IEnumerator holdon(){

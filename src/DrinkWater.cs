@@ -16,7 +16,7 @@ public class DrinkWater : MonoBehaviour {
 	
 	// while inside, press a key to drink
 	void OnTriggerStay (Collider hit) {
-		if (hit.tag == "Player") {
+		if (hit.tag == "Player" && !drank) {
 			if (Input.GetKeyDown("a"))
 			{
 				LunchDialogue.text = "You drank water! Way to stay hydrated! Energy increased!";
@@ -37,8 +37,8 @@ public class DrinkWater : MonoBehaviour {
 			}
 			else
 				LunchDialogue.text = "";
+			done = true;
 		}
-		done = true;
 	}
 
 	IEnumerator holdon(){

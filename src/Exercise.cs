@@ -25,6 +25,9 @@ public class Exercise : MonoBehaviour {
 	void OnTriggerEnter (Collider hit) {
 		if (hit.tag == "Player") {
 			LunchDialogue.text = "Play with your friends on the playground!";
+			// each visit starts rested: the break counts only once tired
+			tookBreak = false;
+			firstcheck = secondcheck = true;
 			StartCoroutine(holdon());
 		}
 	}
@@ -62,8 +65,8 @@ public class Exercise : MonoBehaviour {
 				StartCoroutine(holdon());
 			} else
 				LunchDialogue.text = "";
+			done = true;
 		}
-		done = true;
 	}
 
 }

@@ -16,7 +16,7 @@ public class GoToSleep : MonoBehaviour {
 	
 	// while inside, press a key to go to sleep
 	void OnTriggerStay (Collider hit) {
-		if (hit.tag == "Player") {
+		if (hit.tag == "Player" && !slept) {
 			if (Input.GetKeyDown("a"))
 			{
 				LunchDialogue.text = "You stuck to your regularly scheduled bedtime! Energy increased!";
@@ -37,8 +37,8 @@ public class GoToSleep : MonoBehaviour {
 			}
 			else
 				LunchDialogue.text = "";
+			done = true;
 		}
-		done = true;
 	}
 
 	IEnumerator holdon(){

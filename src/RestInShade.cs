@@ -42,7 +42,7 @@ public class RestInShade : MonoBehaviour {
 		if (hit.tag == "Player") {
 			LunchDialogue.text = "";
 			timer = 0;
+			done = true;
 		}
-		done = true;
 	}
 }

@@ -16,7 +16,7 @@ public class TalkToFriends : MonoBehaviour {
 	
 	// while inside, press a key to talk
 	void OnTriggerStay (Collider hit) {
-		if (hit.tag == "Player") {
+		if (hit.tag == "Player" && !conversed) {
 			if (Input.GetKeyDown("a"))
 			{
 				LunchDialogue.text = "You spent time talking with your friends! Socialization increased!";
@@ -37,8 +37,8 @@ public class TalkToFriends : MonoBehaviour {
 			}
 			else
 				LunchDialogue.text = "";
+			done = true;
 		}
-		done = true;
 	}
 
 	IEnumerator holdon(){

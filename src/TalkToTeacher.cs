@@ -16,7 +16,7 @@ public class TalkToTeacher : MonoBehaviour {
 	
 	// while inside, press a key to take the medicine
 	void OnTriggerStay (Collider hit) {
-		if (hit.tag == "Player") {
+		if (hit.tag == "Player" && !meds) {
 			if (Input.GetKeyDown("a"))
 			{
 				LunchDialogue.text = "You took your medicine! Energy increased!";
@@ -37,8 +37,8 @@ public class TalkToTeacher : MonoBehaviour {
 			}
 			else
 				LunchDialogue.text = "";
+			done = true;
 		}
-		done = true;
 	}
 
 	IEnumerator holdon(){

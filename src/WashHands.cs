@@ -18,9 +18,8 @@ public class WashHands : MonoBehaviour {
 	}
 
 	void OnTriggerStay(Collider hit){
-		// GetKeyDown is true only on the press frame, so holding A gives energy once per press,
-		// but repeated presses raise it again.
-		if (hit.tag == "Player" && Input.GetKeyDown("a")) {
+		// GetKeyDown is true only on the press frame, and once washed, further presses do nothing.
+		if (hit.tag == "Player" && !washed && Input.GetKeyDown("a")) {
 			LunchDialogue.text = "You remembered to wash your hands from germs regularly! Energy increased!";
 			EventManager.TriggerEvent ("upEnergy");
 			//WashHands sees A is pressed and increases energy
@@ -40,9 +39,9 @@ public class WashHands : MonoBehaviour {
 			} else {
 				LunchDialogue.text = "";
 			}
+			// Set on the player's exit, washed or not, so done does not mean washed.
+			done = true;
 		}
-		// Set on any exit, even by non-player colliders, so done does not mean washed.
-		done = true;
 	}
 
 	IEnumerator holdon(){

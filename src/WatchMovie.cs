@@ -10,15 +10,14 @@ public class WatchMovie : MonoBehaviour {
 	public float time = 5f;
 	public bool done;
 	void OnTriggerEnter(Collider hit){
-		// No Player tag check here, so any collider entering shows this prompt.
-		LunchDialogue.text = "You are feeling worn-out. You should relax.\n" +
-			"Press A to watch a movie with family\n" +
-			"Or walk away";
+		if (hit.tag == "Player")
+			LunchDialogue.text = "You are feeling worn-out. You should relax.\n" +
+				"Press A to watch a movie with family\n" +
+				"Or walk away";
 	}
 
 	void OnTriggerStay(Collider hit){
-		// Any collider staying inside lets A count; each press fires both raises again.
-		if (Input.GetKeyDown("a")){
+		if (hit.tag == "Player" && !watched && Input.GetKeyDown("a")){
 			LunchDialogue.text = "You relaxed when you were tired and enjoyed a good movie!\n" + "Energy and Socialization increased!";
 			EventManager.TriggerEvent ("upSocial");
 			EventManager.TriggerEvent ("upEnergy");
@@ -28,6 +27,8 @@ public class WatchMovie : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider hit){
+		if (hit.tag != "Player")
+			return;
 		// Watched is never reset, so after one watch later exits just clear the text.
 		if (!watched) {
 			Debug.Log("in if");

@@ -31,8 +31,8 @@ public class sickWarning : MonoBehaviour {
 	void OnTriggerEnter(Collider hit){
 		if (hit.tag == "Player" && sick) {
 			LunchDialogue.text = "One of your friends is sick! Avoid anyone looking green!";
-			// Each entry starts a new coroutine; an earlier one can clear the text of a later
-			// warning early.
+			// Each entry restarts the wait, so an earlier one does not clear a later warning early.
+			StopAllCoroutines ();
 			StartCoroutine (holdon ());
 		}
 	}

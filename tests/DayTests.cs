@@ -85,8 +85,13 @@ public class DayTests
 	[InlineData("a", "no fruit or vegetables", -10)]
 	[InlineData("b", "little nutritional value", -10)]
 	[InlineData("c", "balanced meal!", 10)]
-	public void PackLunch_packs_by_key(string key, string says, float nutrition) =>
-		Task(1, "kitchen_counter", key, says, "nutrition", nutrition);
+	public void PackLunch_packs_one_lunch_by_key(string key, string says, float nutrition)
+	{
+		Play.Until(1, "kitchen_counter");
+		Play.Do("go kitchen_counter", "press " + key, "press " + key);
+		Assert.Contains(says, Play.Dialogue);
+		Assert.Equal(50 + nutrition, Play.Bar("nutrition"));
+	}
 
 	[Theory]
 	[InlineData("a", "A light jacket is not warm enough", -4)]
@@ -99,7 +104,8 @@ public class DayTests
 	public void Exercise_rewards_a_break_and_costs_energy_when_played_on_too_long()
 	{
 		Play.Until(1, "playground");
-		Assert.Contains("You played and took a break", Visit("playground", ""));
+		Play.Do("go playground", "wait 36", "leave");
+		Assert.Contains("You played and took a break", Play.Dialogue);
 		Assert.Equal(70, Play.Bar("energy"));
 
 		Play.Until(1, "playground");
@@ -181,11 +187,12 @@ public class DayTests
 		Play.Do("go kitchen_counter", "press c");
 		Assert.Equal(60, Play.Bar("nutrition"));
 		Assert.Equal(1, Play.Count("sound: level"));
+		// a task gives one choice a visit: the events the tasks raise take the bar to its ends
 		for (int i = 0; i < 5; i++)
-			Play.Do("press c");
+			EventManager.TriggerEvent("upNutrition");
 		Assert.Equal(100, Play.Bar("nutrition"));
 		for (int i = 0; i < 11; i++)
-			Play.Do("press a");
+			EventManager.TriggerEvent("downNutrition");
 		Assert.Equal(0, Play.Bar("nutrition"));
 		// At nutrition 0 a fall costs 10.
 		Play.Do("leave", "go coat_closet", "press a");

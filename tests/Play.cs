@@ -44,6 +44,8 @@ static class Play
 					Do("press " + words[1]);
 				if (words[0] == "shade")
 					Do("wait 21");
+				if (words[0] == "playground")
+					Do("wait 36");
 				Do("leave");
 			}
 			if (d < day)
