@@ -25,29 +25,26 @@ public class EnergyBars : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        upNutrition = new UnityAction(increaseNutrition);
-        upEnergy = new UnityAction(increaseEnergy);
-        downEnergy = new UnityAction(decreaseEnergy);
+        upNutrition = increaseNutrition;
+        upEnergy = increaseEnergy;
+        downEnergy = decreaseEnergy;
 
         EventManager.StartListening("upNutrition", upNutrition);
-        EventManager.StartListening("downNutrition", new UnityAction(decreaseNutrition));
+        EventManager.StartListening("downNutrition", decreaseNutrition);
         EventManager.StartListening("upEnergy", upEnergy);
-        EventManager.StartListening("downEnergy", new UnityAction(decreaseEnergy));
-        EventManager.StartListening("upSocial", new UnityAction(increaseSocial));
-        EventManager.StartListening("downSocial", new UnityAction(decreaseSocial));
-        EventManager.StartListening("hitEnergy", new UnityAction(hitEnergy));
-        EventManager.StartListening("makeNight", new UnityAction(toNight));
-        EventManager.StartListening("upCounter", new UnityAction(upCounter));
-        Throw = new UnityAction(tryThrow);
-        // This registers a fresh delegate, not the Throw field. If the listener is ever removed
-        // through Throw, this one will not match and will stay subscribed.
-        EventManager.StartListening("tryThrow", new UnityAction(tryThrow));
+        EventManager.StartListening("downEnergy", decreaseEnergy);
+        EventManager.StartListening("upSocial", increaseSocial);
+        EventManager.StartListening("downSocial", decreaseSocial);
+        EventManager.StartListening("hitEnergy", hitEnergy);
+        EventManager.StartListening("makeNight", toNight);
+        EventManager.StartListening("upCounter", upCounter);
+        Throw = tryThrow;
+        EventManager.StartListening("tryThrow", tryThrow);
 
         //Start count
-        var number = 100;
         // The win countdown starts at 100 total creatures. upCounter reads this label back as an
         // integer, so it must always stay numeric.
-        totalNightmares.text = number.ToString();
+        totalNightmares.text = "100";
     }
 
     // Update is called once per frame
@@ -123,7 +120,7 @@ public class EnergyBars : MonoBehaviour
         {
             // Spawn height is fixed at 1; x and z are drawn from the serialized bounds.
             Vector3 NightmarePosition = new Vector3(Random.Range(xmin, xmax), 1, Random.Range(zmin, zmax));
-            GameObject bg = Instantiate(nightmare, NightmarePosition, Quaternion.identity) as GameObject;
+            Instantiate(nightmare, NightmarePosition, Quaternion.identity);
         }
 
         EventManager.TriggerEvent("setNightMusic");
