@@ -78,11 +78,11 @@ public class EnergyBars : MonoBehaviour
     {
         // The cost scales from 1 to 10 as nutrition falls. At nutrition 100 the cost is 1, at 50
         // it is (int)4.5+1 = 5, and at 0 it is 10.
-        float num = 1f - nutritionBar.value / 100f;
-        int inc = (int)(num * 9f) + 1;
+        float hunger = 1f - nutritionBar.value / 100f;
+        int cost = (int)(hunger * 9f) + 1;
         // A throw needs strictly more energy than it costs, so energy never goes to zero or below
         // from throwing.
-        if (energyBar.value > inc)
+        if (energyBar.value > cost)
         {
             EventManager.TriggerEvent("orbSound");
             EventManager.TriggerEvent("throwOrb");
@@ -92,10 +92,10 @@ public class EnergyBars : MonoBehaviour
 
     private void decreaseEnergy()
     {
-        float num = 1f - nutritionBar.value / 100f;
+        float hunger = 1f - nutritionBar.value / 100f;
         // Same cost formula as tryThrow. Keep them in step, or the check there stops matching what
         // is actually deducted.
-        energyBar.value -= (int)(9f * num) + 1;
+        energyBar.value -= (int)(9f * hunger) + 1;
     }
 
     private void decreaseNutrition()
@@ -110,17 +110,17 @@ public class EnergyBars : MonoBehaviour
 
     private void toNight()
     {
-        float num = 1f - nutritionBar.value / 100f;
-        int inc = (int)(num * 9f) + 1;
+        float hunger = 1f - nutritionBar.value / 100f;
+        int cost = (int)(hunger * 9f) + 1;
 
         // Roughly one creature per throw the remaining energy can pay for, plus one. For example,
         // energy 50 with cost 5 gives 50/5+1 = 11 creatures.
-        int nightmares = (int)(energyBar.value / inc) + 1;
+        int nightmares = (int)(energyBar.value / cost) + 1;
         for (int i = 0; i < nightmares; i++)
         {
             // Spawn height is fixed at 1; x and z are drawn from the serialized bounds.
-            Vector3 NightmarePosition = new Vector3(Random.Range(xmin, xmax), 1, Random.Range(zmin, zmax));
-            Instantiate(nightmare, NightmarePosition, Quaternion.identity);
+            Vector3 nightmarePosition = new Vector3(Random.Range(xmin, xmax), 1, Random.Range(zmin, zmax));
+            Instantiate(nightmare, nightmarePosition, Quaternion.identity);
         }
 
         EventManager.TriggerEvent("setNightMusic");
@@ -133,9 +133,9 @@ public class EnergyBars : MonoBehaviour
     {
         // Both labels double as the stored counters, so int.Parse throws if their text is ever set
         // to something other than a number.
-        int num = int.Parse(nightmareCount.text);
-        num += 1;
-        nightmareCount.text = num.ToString();
+        int defeated = int.Parse(nightmareCount.text);
+        defeated += 1;
+        nightmareCount.text = defeated.ToString();
 
         int total = int.Parse(totalNightmares.text);
         total -= 1;
