@@ -29,7 +29,7 @@ public class WatchMovie : MonoBehaviour {
 	void OnTriggerExit(Collider hit){
 		if (hit.tag != "Player")
 			return;
-		// Watched is never reset, so after one watch later exits just clear the text.
+		// StoryFlow clears watched when the task ends; until then, exits after a watch just clear the text.
 		if (!watched) {
 			Debug.Log("in if");
 			// Leaves the penalty text visible for "time" seconds, then clears it.
